@@ -1,0 +1,48 @@
+using Autodesk.Revit.DB;
+using TelleFen.Geometry.Extensions;
+using TelleFen.Revit.FramingDimensioning.BusinessLogic.Measure.Enums;
+using System.Collections.Generic;
+
+namespace TelleFen.Revit.FramingDimensioning.BusinessLogic.Measure
+{
+    public class MeasurementBase
+    {
+        public Autodesk.Revit.DB.XYZ RealMeasurementDirectionInSlopedStrFraming { get; set; }
+        public Autodesk.Revit.DB.XYZ PerpendicularToRealMeasurementDirectionInSlopedStrFraming { get; set; }
+        public bool FlipDimension { get; set; }
+        public virtual Autodesk.Revit.DB.Line MeasureLine { get; set; }
+        public virtual Autodesk.Revit.DB.ReferenceArray References { get; set; }
+        public virtual System.Collections.Generic.Dictionary<string, Autodesk.Revit.DB.Reference> DuplicateReferences { get; set; }
+        public virtual Autodesk.Revit.DB.XYZ Direction { get; set; }
+        public MeasurementCategory MeasurementCategoryType { get; set; }
+        public string Tag { get; set; }
+        public MeasurementBase()
+        {
+            Initialize();
+        }
+
+        /// <summary>
+        /// References and DuplicateReferences start empty, so callers can add to them without null
+        /// checks. Direction starts as zero length until a caller sets it.
+        /// </summary>
+        private void Initialize()
+        {
+            References = new ReferenceArray();
+            DuplicateReferences = new Dictionary<string, Reference>();
+            Direction = XYZ.Zero;
+        }
+        public virtual void MoveTo(XYZ point)
+        {
+            // MeasureLine must be assigned before this call, because Initialize leaves it null.
+            // The returned line replaces the stored one.
+            MeasureLine = MeasureLine.MoveTo(point);
+        }
+        /// <summary>
+        /// Only the Sloped category counts; the sloped direction properties are not checked.
+        /// </summary>
+        public bool IsSlopedStrFraming()
+        {
+            return MeasurementCategoryType == MeasurementCategory.Sloped;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using Autodesk.Revit.DB;
+
+namespace TelleFen.Revit.Extentions.Forms
+{
+    /// <summary>
+    /// Plain mutable holder: every value can be replaced through its property after construction,
+    /// and the constructors store the references they are given without checking them.
+    /// </summary>
+    public class SelectedElementsInfo
+    {
+        private ElementId _id;
+        private XYZ _insertionPoint;
+        private Element _host;
+
+        private XYZ _facingOrientation;
+        private XYZ _handOrientation;
+
+        private double _rotation;
+
+
+
+        public XYZ HandOrientation
+        {
+            get { return _handOrientation; }
+            set { _handOrientation = value; }
+        }
+
+
+        public XYZ FacingOrientation
+        {
+            get { return _facingOrientation; }
+            set { _facingOrientation = value; }
+        }
+
+
+        public double Rotation
+        {
+            get { return _rotation; }
+            set { _rotation = value; }
+        }
+
+
+
+
+
+        public Element Host
+        {
+            get { return _host; }
+            set { _host = value; }
+        }
+
+
+
+        /// <summary>
+        /// This overload leaves FacingOrientation and HandOrientation null and Rotation at 0, so
+        /// code that restores placement must set these or check for null first.
+        /// </summary>
+        public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host)
+        {
+            _id = id;
+            _insertionPoint = insertionPoint;
+            _host = host;
+        }
+
+
+
+        public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host,
+                                    XYZ facing, double rotation, XYZ handOrientation)
+        {
+            _id = id;
+            _insertionPoint = insertionPoint;
+            _host = host;
+            _facingOrientation = facing;
+            _rotation = rotation;
+            _handOrientation = handOrientation;
+        }
+
+
+
+        public XYZ InsertionPoint
+        {
+            get { return _insertionPoint; }
+            set { _insertionPoint = value; }
+        }
+
+
+
+        public ElementId Id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+    }
+}
