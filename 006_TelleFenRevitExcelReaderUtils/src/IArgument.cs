@@ -1,0 +1,7 @@
+namespace TelleFen.Revit.ExcelReader.Utils
+{
+    public interface IArgument<T>
+    {
+        T Value { get; }
+    }
+}
