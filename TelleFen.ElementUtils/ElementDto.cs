@@ -1,0 +1,7 @@
+namespace TelleFen.ElementUtils.StorageClasses
+{
+    public class ElementDto
+    {
+        public string UniqueId { get; set; }
+    }
+}
