@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Interop;
 
-using TelleFen.Wpf.View;
 using TelleFen.Wpf.ViewModel;
 
 namespace TelleFen.HelpWindow.ToolTipModlessWindow;

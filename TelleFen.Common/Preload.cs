@@ -1,0 +1,9 @@
+namespace TelleFen.Common
+{
+    /// <summary>
+    /// Made once by the WPF preloader so that this library loads at start-up.
+    /// </summary>
+    public class Preload
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TelleFen.Microsoft.Xaml.Behaviors.Media
+{
+    /// <summary>
+    /// Made once by the WPF preloader so that this library loads at start-up; nothing else uses it.
+    /// </summary>
+    public class PlaySoundAction
+    {
+    }
+}
