@@ -42,4 +42,12 @@ public static class CurveUtils
 		var v2 = (point2 - arc.Center).Normalize();
 		return arc.Radius * Math.Acos(Math.Max(-1, Math.Min(1, v1.DotProduct(v2))));
 	}
+
+	/// <summary>The host's comparison of the two curves; the points where they meet go to points.</summary>
+	public static SetComparisonResult GetIntersections(this Curve curve, Curve other, ref List<XYZ> points)
+	{
+		var result = curve.Intersect(other, out var results);
+		points = results.Cast<IntersectionResult>().Select(x => x.XYZPoint).ToList();
+		return result;
+	}
 }

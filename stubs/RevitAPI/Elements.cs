@@ -158,7 +158,7 @@ namespace Autodesk.Revit.DB
 
         public WallType WallType { get; private set; }
         public double Width => WallType.Width;
-        public double Height { get; private set; }
+        internal double Height { get; private set; }
 
         public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
         {

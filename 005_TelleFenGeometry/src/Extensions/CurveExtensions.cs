@@ -16,14 +16,6 @@ public static class CurveExtensions
 		return endsMatch && other.Distance(curve.Evaluate(0.5, true)) <= tolerance;
 	}
 
-	/// <summary>The host's comparison of the two curves; the points where they meet go to points.</summary>
-	public static SetComparisonResult GetIntersections(this Curve curve, Curve other, ref List<XYZ> points)
-	{
-		var result = curve.Intersect(other, out var results);
-		points = results.Cast<IntersectionResult>().Select(x => x.XYZPoint).ToList();
-		return result;
-	}
-
 	/// <summary>The end the two curves share, or null.</summary>
 	public static XYZ GetConnectionPoint(this Curve curve, Curve other)
 	{

@@ -2,7 +2,6 @@ using TelleFen.ElementExtentions;
 using TelleFen.ElementUtils;
 using TelleFen.ElementUtils.WallUtils;
 using TelleFen.Geometry;
-using TelleFen.Revit.Extentions.Transactions;
 using TelleFen.Revit.SmartWalls.Classes.Settings.Services;
 using TelleFen.Revit.SmartWalls.Classes.SplitWalls;
 using TelleFen.Utilities;
