@@ -79,18 +79,12 @@ namespace Ac.AppApi.v3_0_2.Models.Menu
 
         public DockableMenuItem(string name, string text, string assemblyPath, string className, Bitmap image)
         {
-            Name = name;
             Text = text;
-            AssemblyPath = assemblyPath;
             ClassName = className;
-            Image = image;
         }
 
-        public string Name { get; }
         public string Text { get; }
-        public string AssemblyPath { get; }
         public string ClassName { get; }
-        public Bitmap Image { get; }
         public string ToolTip { get; set; }
     }
 }

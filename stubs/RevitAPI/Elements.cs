@@ -17,7 +17,7 @@ namespace Autodesk.Revit.ApplicationServices
 
 namespace Autodesk.Revit.DB
 {
-    public enum BuiltInCategory { INVALID = -1, OST_Walls = -2000011, OST_Doors = -2000023, OST_Windows = -2000014, OST_SWallRectOpening = -2000997 }
+    public enum BuiltInCategory { OST_Walls = -2000011, OST_SWallRectOpening = -2000997 }
 
     public class ElementId : IEquatable<ElementId>
     {
@@ -37,8 +37,7 @@ namespace Autodesk.Revit.DB
 
     public class Category
     {
-        internal Category(BuiltInCategory category) { BuiltInCategory = category; Id = new ElementId((long)category); }
-        public ElementId Id { get; }
+        internal Category(BuiltInCategory category) { BuiltInCategory = category; }
         public BuiltInCategory BuiltInCategory { get; }
     }
 
@@ -58,8 +57,6 @@ namespace Autodesk.Revit.DB
 
         public Element GetElement(ElementId id) => id != null && Elements.TryGetValue(id, out var e) ? e : null;
         public Element GetElement(string uniqueId) => Elements.Values.FirstOrDefault(x => x.UniqueId == uniqueId);
-
-        public ICollection<ElementId> Delete(ElementId id) => Elements.Remove(id) ? new List<ElementId> { id } : new List<ElementId>();
 
         /// <summary>Joins the ends of walls that allow joining and touch another such end.</summary>
         public void Regenerate()
@@ -127,14 +124,12 @@ namespace Autodesk.Revit.DB
     public class LocationPoint : Location
     {
         public XYZ Point { get; set; }
-        public double Rotation { get; internal set; }
     }
 
     public class ElementArray : IEnumerable
     {
         private readonly List<Element> _items;
         internal ElementArray(IEnumerable<Element> items) { _items = items.ToList(); }
-        public int Size => _items.Count;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -204,16 +199,10 @@ namespace Autodesk.Revit.DB
 
     public class Reference
     {
-        public Reference(Element element) { ElementId = element.Id; }
-        public ElementId ElementId { get; }
     }
 
-    public class ReferenceArray : IEnumerable
+    public class ReferenceArray
     {
-        private readonly List<Reference> _items = new List<Reference>();
-        public int Size => _items.Count;
-        public void Append(Reference reference) => _items.Add(reference);
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
     public class Dimension : Element

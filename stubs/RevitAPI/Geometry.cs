@@ -55,8 +55,6 @@ namespace Autodesk.Revit.DB
     public class IntersectionResultArray : IEnumerable
     {
         internal readonly List<IntersectionResult> Items = new List<IntersectionResult>();
-        public int Size => Items.Count;
-        public IntersectionResult get_Item(int index) => Items[index];
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
@@ -119,7 +117,7 @@ namespace Autodesk.Revit.DB
                 foreach (var p in new[] { Start, End }.Where(_ => IsBound).Select(Evaluate).Concat(new[] { curve.Start, curve.End }.Where(_ => curve.IsBound).Select(curve.Evaluate)))
                     if (Distance(p) < 1e-6 && curve.Distance(p) < 1e-6 && !resultArray.Items.Any(r => r.XYZPoint.IsAlmostEqualTo(p, 1e-6)))
                         resultArray.Items.Add(new IntersectionResult { XYZPoint = p });
-                return resultArray.Size > 1 ? SetComparisonResult.Overlap : Touch(resultArray);
+                return resultArray.Items.Count > 1 ? SetComparisonResult.Overlap : Touch(resultArray);
             }
             foreach (var p in CandidateCrossings(curve))
                 if (Distance(p) < 1e-6 && curve.Distance(p) < 1e-6 && !resultArray.Items.Any(r => r.XYZPoint.IsAlmostEqualTo(p, 1e-6)))
@@ -128,7 +126,7 @@ namespace Autodesk.Revit.DB
         }
 
         private static SetComparisonResult Touch(IntersectionResultArray results) =>
-            results.Size > 0 ? SetComparisonResult.Overlap : SetComparisonResult.Disjoint;
+            results.Items.Count > 0 ? SetComparisonResult.Overlap : SetComparisonResult.Disjoint;
 
         public Curve CreateTransformed(Transform transform)
         {
@@ -299,15 +297,8 @@ namespace Autodesk.Revit.DB
     {
         public XYZ Origin { get; private set; }
         public XYZ Normal { get; private set; }
-        public XYZ XVec { get; private set; }
-        public XYZ YVec { get; private set; }
 
-        public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin)
-        {
-            var n = normal.Normalize();
-            var x = (Math.Abs(n.Z) < 0.9 ? XYZ.BasisZ : XYZ.BasisX).CrossProduct(n).Normalize();
-            return new Plane { Origin = origin, Normal = n, XVec = x, YVec = n.CrossProduct(x) };
-        }
+        public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin) => new Plane { Origin = origin, Normal = normal.Normalize() };
     }
 
     public class Transform
@@ -352,10 +343,7 @@ namespace Autodesk.Revit.DB
     public class CurveArray : IEnumerable
     {
         private readonly List<Curve> _curves = new List<Curve>();
-        public int Size => _curves.Count;
-        public bool IsEmpty => _curves.Count == 0;
         public void Append(Curve curve) => _curves.Add(curve);
-        public Curve get_Item(int index) => _curves[index];
         public IEnumerator GetEnumerator() => _curves.GetEnumerator();
     }
 

@@ -24,7 +24,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal Schema(Guid guid) { GUID = guid; }
 
         public Guid GUID { get; }
-        public string SchemaName { get; internal set; }
         internal readonly List<string> Fields = new List<string>();
 
         public static Schema Lookup(Guid guid)
@@ -48,7 +47,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public SchemaBuilder(Guid guid) { _schema = new Schema(guid); }
 
-        public SchemaBuilder SetSchemaName(string name) { _schema.SchemaName = name; return this; }
+        public SchemaBuilder SetSchemaName(string name) => this;
         public SchemaBuilder SetDocumentation(string documentation) => this;
 
         public FieldBuilder AddSimpleField(string fieldName, Type fieldType)

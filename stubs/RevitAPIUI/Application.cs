@@ -54,8 +54,6 @@ namespace Autodesk.Revit.UI
             return panel;
         }
 
-        public List<RibbonPanel> GetRibbonPanels(string tabName) => _tabs[tabName].ToList();
-
         public override string ToString() =>
             string.Concat(_tabs.Select(t => $"Tab \"{t.Key}\"{Environment.NewLine}" + string.Concat(t.Value)));
     }
@@ -84,14 +82,7 @@ namespace Autodesk.Revit.UI
 
     public class PushButtonData : RibbonItemData
     {
-        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
-        {
-            AssemblyName = assemblyName;
-            ClassName = className;
-        }
-
-        public string AssemblyName { get; }
-        public string ClassName { get; }
+        public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text) { }
     }
 
     public class PulldownButtonData : RibbonItemData
@@ -118,8 +109,7 @@ namespace Autodesk.Revit.UI
 
     public class PushButton : RibbonItem
     {
-        internal PushButton(PushButtonData data) : base(data) { ClassName = data.ClassName; }
-        public string ClassName { get; }
+        internal PushButton(PushButtonData data) : base(data) { }
     }
 
     public class PulldownButton : RibbonItem
@@ -158,8 +148,6 @@ namespace Autodesk.Revit.UI
             _items.Add(item);
             return item;
         }
-
-        public IList<RibbonItem> GetItems() => _items.ToList();
 
         public override string ToString()
         {
