@@ -18,7 +18,7 @@ namespace TelleFen.Tests
         private static string[] Ribbon(UIControlledApplication application) =>
             application.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).ToArray();
 
-        private static string[] StartWithUpdateService(string builds)
+        private static string[] StartWithUpdateService(string builds, bool fromRevitStartUp = true)
         {
             var data = Path.GetTempFileName();
             File.WriteAllText(data, builds);
@@ -32,7 +32,10 @@ namespace TelleFen.Tests
                 try
                 {
                     var application = new UIControlledApplication();
-                    Assert.Equal(Result.Succeeded, new StartUp().OnStartup(application));
+                    if (fromRevitStartUp)
+                        Assert.Equal(Result.Succeeded, new StartUp().OnStartup(application));
+                    else
+                        new CreateMenu().CreateToolbar(application);
                     return Ribbon(application);
                 }
                 finally
@@ -40,6 +43,22 @@ namespace TelleFen.Tests
                     Environment.SetEnvironmentVariable("TELLEFEN_UPDATE_SERVICE_URL", null);
                     File.Delete(data);
                 }
+            }
+        }
+
+        private static void WithPackage(Func<string, string> change, Action run)
+        {
+            var package = Path.GetTempFileName();
+            File.WriteAllText(package, change(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StartUp).Assembly.Location), "SmartWalls.package.xml"))));
+            Environment.SetEnvironmentVariable("TELLEFEN_SMARTWALLS_PACKAGE", package);
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TELLEFEN_SMARTWALLS_PACKAGE", null);
+                File.Delete(package);
             }
         }
 
@@ -54,22 +73,12 @@ namespace TelleFen.Tests
             Assert.All(ribbon.Skip(3).Where(l => l != "----"), l => Assert.Contains("[help ChmFile: ", l));
             Assert.Contains("Modify Elements (TelleFen.Revit.SmartWalls.Commands.cModifyElements) - Modifies the selected walls", ribbon[3]);
 
-            var package = Path.GetTempFileName();
-            File.WriteAllText(package, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StartUp).Assembly.Location), "SmartWalls.package.xml")).Replace("2022;2023;2024;2025", "2022;2023"));
-            Environment.SetEnvironmentVariable("TELLEFEN_SMARTWALLS_PACKAGE", package);
-            try
+            WithPackage(x => x.Replace("2022;2023;2024;2025", "2022;2023"), () =>
             {
                 var application = new UIControlledApplication();
                 Assert.Equal(Result.Failed, new StartUp().OnStartup(application));
                 Assert.Empty(Ribbon(application));
-                Environment.SetEnvironmentVariable("TELLEFEN_SMARTWALLS_PACKAGE", package + ".missing");
-                Assert.Empty(new CreateMenu().CreateToolbar(application));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("TELLEFEN_SMARTWALLS_PACKAGE", null);
-                File.Delete(package);
-            }
+            });
         }
 
         [Fact]
@@ -79,6 +88,15 @@ namespace TelleFen.Tests
             Assert.StartsWith("Update Smart Walls (TelleFen.Revit.SmartWalls.Commands.commandUpdate)", ribbon.Last());
             Assert.Equal("http://downloads.invalid/smartwalls-1.2.0.zip", commandUpdate.UpdateUrl);
             Assert.Contains("cEHelp", StartWithUpdateService("TelleFen.SmartWalls 1.0.0 http://downloads.invalid/smartwalls-1.0.0.zip\n").Last());
+            try
+            {
+                CreateMenu.InitializedFromRevitStartUp = false;
+                Assert.Contains("cEHelp", StartWithUpdateService("TelleFen.SmartWalls 1.2.0 http://downloads.invalid/smartwalls-1.2.0.zip\n", false).Last());
+            }
+            finally
+            {
+                CreateMenu.InitializedFromRevitStartUp = true;
+            }
         }
 
         [Fact]
@@ -89,6 +107,13 @@ namespace TelleFen.Tests
             Assert.Equal(new[] { "TelleFen.SmartWalls.Walls", "TelleFen", "" }, toolbar.CreateToolbar(application));
             toolbar.HideToolbar(application);
             Assert.Equal("Panel \"Smart Walls\" (hidden)", Ribbon(application)[1]);
+            WithPackage(x => x.Replace("<Parameter Name=\"RibbonTabName\" Value=\"\" />", "<Parameter Name=\"RibbonTabName\" Value=\"Walls\" />"), () =>
+            {
+                var walls = new UIControlledApplication();
+                Assert.Equal(new[] { "TelleFen.SmartWalls.Walls", "TelleFen", "Walls" }, toolbar.CreateToolbar(walls));
+                Assert.Equal("Tab \"Walls\"", Ribbon(walls)[0]);
+            });
+            WithPackage(x => x.Replace("<Component ", "<Skipped ").Replace("</Component>", "</Skipped>"), () => Assert.Empty(toolbar.CreateToolbar(new UIControlledApplication())));
         }
 
         [Fact]
