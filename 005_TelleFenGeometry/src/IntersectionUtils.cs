@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace TelleFen.Geometry;
@@ -12,8 +11,9 @@ public static class IntersectionUtils
 	/// </summary>
 	public static SetComparisonResult GetIntersections(Curve curve1, Curve curve2, out List<XYZ> points)
 	{
-		var result = curve1.Intersect(curve2, out var results);
-		points = results.Cast<IntersectionResult>().Select(x => x.XYZPoint).ToList();
+		List<XYZ> found = null;
+		var result = curve1.GetIntersections(curve2, ref found);
+		points = found;
 		Curve carrier1 = curve1.Clone(), carrier2 = curve2.Clone();
 		carrier1.MakeUnbound();
 		carrier2.MakeUnbound();

@@ -48,7 +48,6 @@ namespace Autodesk.Revit.DB
     public class IntersectionResult
     {
         public XYZ XYZPoint { get; internal set; }
-        public double Parameter { get; internal set; }
         public double Distance { get; internal set; }
     }
 
@@ -94,7 +93,7 @@ namespace Autodesk.Revit.DB
             if (IsBound && !Within(parameter))
                 parameter = Evaluate(Start).DistanceTo(point) <= Evaluate(End).DistanceTo(point) ? Start : End;
             var onCurve = Evaluate(parameter);
-            return new IntersectionResult { XYZPoint = onCurve, Parameter = parameter, Distance = onCurve.DistanceTo(point) };
+            return new IntersectionResult { XYZPoint = onCurve, Distance = onCurve.DistanceTo(point) };
         }
 
         public double Distance(XYZ point) => Project(point).Distance;
@@ -108,25 +107,25 @@ namespace Autodesk.Revit.DB
         public SetComparisonResult Intersect(Curve curve, out IntersectionResultArray resultArray)
         {
             resultArray = new IntersectionResultArray();
+            IEnumerable<XYZ> candidates;
             if (Coincides(curve))
             {
                 bool thisInOther = curve.ContainsCurve(this), otherInThis = ContainsCurve(curve);
                 if (thisInOther && otherInThis) return SetComparisonResult.Equal;
                 if (thisInOther) return SetComparisonResult.Subset;
                 if (otherInThis) return SetComparisonResult.Superset;
-                foreach (var p in new[] { Start, End }.Where(_ => IsBound).Select(Evaluate).Concat(new[] { curve.Start, curve.End }.Where(_ => curve.IsBound).Select(curve.Evaluate)))
-                    if (Distance(p) < 1e-6 && curve.Distance(p) < 1e-6 && !resultArray.Items.Any(r => r.XYZPoint.IsAlmostEqualTo(p, 1e-6)))
-                        resultArray.Items.Add(new IntersectionResult { XYZPoint = p });
-                return resultArray.Items.Count > 1 ? SetComparisonResult.Overlap : Touch(resultArray);
+                // on one line or circle, partly: the ends of the common stretch are ends of the curves
+                candidates = new[] { Start, End }.Where(_ => IsBound).Select(Evaluate).Concat(new[] { curve.Start, curve.End }.Where(_ => curve.IsBound).Select(curve.Evaluate));
             }
-            foreach (var p in CandidateCrossings(curve))
+            else
+            {
+                candidates = CandidateCrossings(curve);
+            }
+            foreach (var p in candidates)
                 if (Distance(p) < 1e-6 && curve.Distance(p) < 1e-6 && !resultArray.Items.Any(r => r.XYZPoint.IsAlmostEqualTo(p, 1e-6)))
-                    resultArray.Items.Add(new IntersectionResult { XYZPoint = p, Parameter = ClosestParameter(p) });
-            return Touch(resultArray);
+                    resultArray.Items.Add(new IntersectionResult { XYZPoint = p });
+            return resultArray.Items.Count > 0 ? SetComparisonResult.Overlap : SetComparisonResult.Disjoint;
         }
-
-        private static SetComparisonResult Touch(IntersectionResultArray results) =>
-            results.Items.Count > 0 ? SetComparisonResult.Overlap : SetComparisonResult.Disjoint;
 
         public Curve CreateTransformed(Transform transform)
         {
