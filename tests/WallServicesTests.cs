@@ -46,6 +46,10 @@ namespace TelleFen.Tests
             var groups = provider.Provide(new List<Wall> { a, b, c, other, arc1, arc2 });
             Assert.Equal(new[] { new[] { arc1.Id, arc2.Id }, new[] { a.Id, b.Id }, new[] { c.Id } }, groups.Select(g => g.Select(w => w.Id).ToArray()));
             Assert.Null(provider.Provide(new List<Wall> { a }));
+            var s1 = Wall(_doc, _type, P(0, 0), P(10, 0), height: 3);
+            var s2 = Wall(_doc, _type, P(0, 0, 3), P(10, 0, 3), height: 3);
+            var s3 = Wall(_doc, _type, P(15, 0, 3), P(25, 0, 3), height: 3);
+            Assert.Equal(new[] { new[] { s1.Id, s2.Id }, new[] { s3.Id } }, provider.Provide(new List<Wall> { s1, s2, s3 }).Select(g => g.Select(w => w.Id).ToArray()));
         }
 
         [Fact]

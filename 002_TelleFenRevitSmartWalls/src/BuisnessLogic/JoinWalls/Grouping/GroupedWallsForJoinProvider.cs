@@ -81,7 +81,7 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Grouping
                     {
                         if (curResultWallGr.All(x => x.UniqueId != wall1.UniqueId))
                         {
-                            if (!resultingGroupedWalls.Any(x => x.Any(w => w.UniqueId == wall.UniqueId)))
+                            if (!resultingGroupedWalls.Any(x => x.Any(w => w.UniqueId == wall1.UniqueId)))
                             {
                                 var testWallCurve = wall1.GetLocationCurveCurve().Clone();
                                 var projectedTestWallCurve = plane.Project(testWallCurve);
