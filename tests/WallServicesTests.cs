@@ -75,6 +75,21 @@ namespace TelleFen.Tests
             Assert.Equal(20 + 20 + 10 + 8 + 2, joined.Sum(c => c.Length), 6);
             var crossing = Wall(_doc, _type, P(30, -5), P(30, 5));
             Assert.Null(new ByGapProfileJoinProvider(_docH).Provide(new List<WallInfo> { new WallInfo(a), new WallInfo(crossing) }));
+
+            var lower = Wall(_doc, _type, P(0, 0), P(6, 8), height: 4);
+            _doc.Create.NewOpening(lower, P(0.6, 0.8, 1), P(1.2, 1.6, 2));
+            foreach (var z in new[] { 4.0, 5 })
+            {
+                var upper = Wall(_doc, _type, P(0, 0, z), P(6, 8, z), height: 9 - z);
+                _doc.Create.NewOpening(upper, P(3, 4, 6), P(3.6, 4.8, 7));
+                var stacked = new ProfilesJoinChainFactory().Construct(_docH).Provide(new List<WallInfo> { new WallInfo(lower), new WallInfo(upper) });
+                var contour = stacked.Profile.ToList();
+                Assert.True(contour.IsClosedLoop(0.0001));
+                Assert.Equal(new[] { 4, 38.0 }, new[] { contour.Count, contour.Sum(c => c.Length) });
+                Assert.Equal(2, stacked.OpeningsProfiles.Count);
+            }
+            var apart = Wall(_doc, _type, P(9, 12, 5), P(12, 16, 5), height: 4);
+            Assert.Null(new ByGapProfileJoinProvider(_docH).Provide(new List<WallInfo> { new WallInfo(lower), new WallInfo(apart) }));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -13,9 +14,11 @@ using TelleFen.Revit.SmartWalls.Classes.WallInformation;
 namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Joining.Providers.PofilesJoin
 {
     /// <summary>
-    /// Joins two walls on one line with a gap between them: the gap is filled over the height both
-    /// walls have, and the two profiles and the filling make one profile. Null for walls that are not
-    /// on one line. Only the first two entries of wallInfos are read.
+    /// Joins two walls on one line in plan, side by side or stacked one on another: a gap along the
+    /// line is filled over the height both walls have, a gap between one wall's top and the other's
+    /// base over the length both walls have, and the two profiles and the filling make one profile.
+    /// Null for walls that are not on one line in plan, or that share neither height nor length. Only
+    /// the first two entries of wallInfos are read.
     /// </summary>
     public class ByGapProfileJoinProvider : IValueProvider<List<WallInfo>, IJoinedWallProfile>
     {
@@ -29,26 +32,32 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Joining.Providers.Po
         public IJoinedWallProfile Provide(List<WallInfo> wallInfos)
         {
             ProfileByVectors profile1 = wallInfos[0].WallProfile.ProfileByVectors, profile2 = wallInfos[1].WallProfile.ProfileByVectors;
-            Curve line1 = wallInfos[0].WallProfile.ProfileCurve.Clone(), line2 = wallInfos[1].WallProfile.ProfileCurve.Clone();
+            var plan = XYZ.Zero.NewPlane(XYZ.BasisZ);
+            Curve line1 = plan.Project(wallInfos[0].WallProfile.ProfileCurve), line2 = plan.Project(wallInfos[1].WallProfile.ProfileCurve);
             line1.MakeUnbound();
             line2.MakeUnbound();
             if (line1.Intersect(line2) != SetComparisonResult.Equal) return null;
 
-            // the facing ends of the two walls, and the height range that both walls cover
-            var ends = (from a in new[] { 0, 1 } from b in new[] { 0, 1 }
-                        select (A: wallInfos[0].WallProfile.ProfileCurve.GetEndPoint(a), B: wallInfos[1].WallProfile.ProfileCurve.GetEndPoint(b)))
-                .OrderBy(x => x.A.DistanceTo(x.B)).First();
-            var bottom = new[] { profile1, profile2 }.Max(p => p.ContourLoop.Min(c => c.GetEndPoint(0).Z));
-            var top = new[] { profile1, profile2 }.Min(p => p.ContourLoop.Max(c => c.GetEndPoint(0).Z));
-            var gap = new ProfileByVectors
-            {
-                ContourLoop = StraightWallProfile.Rectangle(new XYZ(ends.A.X, ends.A.Y, bottom), new XYZ(ends.B.X, ends.B.Y, bottom), top - bottom),
-                P = profile1.P,
-                PV = profile1.PV
-            };
+            // the stretch along the line that both walls cover (from > to: the gap between their
+            // facing ends), and the height range that both cover (bottom > top: the gap between them)
+            (double From, double To) Range(ProfileByVectors p, Func<XYZ, double> of) =>
+                (p.ContourLoop.Min(c => of(c.GetEndPoint(0))), p.ContourLoop.Max(c => of(c.GetEndPoint(0))));
+            var along = new[] { profile1, profile2 }.Select(p => Range(p, x => (x - profile1.P).DotProduct(profile1.PV.X))).ToList();
+            var heights = new[] { profile1, profile2 }.Select(p => Range(p, x => x.Z)).ToList();
+            double from = along.Max(r => r.From), to = along.Min(r => r.To), bottom = heights.Max(r => r.From), top = heights.Min(r => r.To);
+            var tolerance = _docH.ShortCurveTolerance;
+            if (to - from < tolerance && top - bottom < tolerance) return null;
 
-            var joined = ProfileByVectorsAnalyzer.JoinProfilesByCommonLines(profile1, gap, _docH.ShortCurveTolerance);
-            joined = joined == null ? null : ProfileByVectorsAnalyzer.JoinProfilesByCommonLines(joined, profile2, _docH.ShortCurveTolerance);
+            // walls that touch leave no gap to fill and join directly
+            XYZ At(double u, double z) => profile1.P + profile1.PV.X * u + XYZ.BasisZ * (z - profile1.P.Z);
+            var joined = Math.Abs(to - from) < tolerance || Math.Abs(top - bottom) < tolerance ? profile1
+                : ProfileByVectorsAnalyzer.JoinProfilesByCommonLines(profile1, new ProfileByVectors
+                {
+                    ContourLoop = StraightWallProfile.Rectangle(At(Math.Min(from, to), Math.Min(bottom, top)), At(Math.Max(from, to), Math.Min(bottom, top)), Math.Abs(top - bottom)),
+                    P = profile1.P,
+                    PV = profile1.PV
+                }, tolerance);
+            joined = joined == null ? null : ProfileByVectorsAnalyzer.JoinProfilesByCommonLines(joined, profile2, tolerance);
             if (joined == null) return null;
 
             return new JoinedStraightWallProfile
