@@ -199,6 +199,8 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
 
                 if (fi != null)
                 {
+                  rfi.Add(new Classes.SplitWalls.RestoredFamilyInstance(fi, rWall.W, new List<WallSplitResult>() { rWall }, ins));
+
                   //!!!В некоторых случаях (семейство справа, если стена идет справа по часовой) после вставки семейства
                   // расположение его location point смещается относительно location point инфо на 0,00000011
                   // Этот код не позволяет этому произойти, но из-за него может выводиться warning, в котором будет написано
@@ -214,10 +216,11 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
                     {
                       lp.Point = ins.LocationP;
                     }
-
-                    rfi.Add(new Classes.SplitWalls.RestoredFamilyInstance(fi, rWall.W, new List<WallSplitResult>() { rWall }, ins));
                   }
-                  catch { }
+                  catch (Exception ex)
+                  {
+                    FileLogigng.WriteLine("RestoreFamilyInstanceHostedElements location snap error", ex);
+                  }
                 }
               }
             }

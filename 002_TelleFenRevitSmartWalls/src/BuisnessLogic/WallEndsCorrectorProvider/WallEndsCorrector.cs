@@ -2,10 +2,12 @@ using TelleFen.ElementExtentions;
 using TelleFen.ElementUtils;
 using TelleFen.ElementUtils.WallUtils;
 using TelleFen.Geometry;
+using TelleFen.LoggingUtility;
 using TelleFen.Revit.SmartWalls.Classes.Settings.Services;
 using TelleFen.Revit.SmartWalls.Classes.SplitWalls;
 using TelleFen.Utilities;
 using Autodesk.Revit.DB;
+using System;
 
 namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider
 {
@@ -92,7 +94,10 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider
             );
         }
       }
-      catch { }
+      catch (Exception ex)
+      {
+        FileLogigng.WriteLine("CorrectEndsByNearbyWalls unexpected error", ex);
+      }
     }
 
     /// <summary>
