@@ -20,6 +20,6 @@ public class LineComparer : IEqualityComparer<Line>
 		{
 		}
 		// Falls back to the default object hash when the end points cannot be read.
-		return ((object)obj).GetHashCode();
+		return obj.GetHashCode();
 	}
 }

@@ -38,7 +38,7 @@ public static class SmartBrowserMui
   }
 
   #endregion
-  #region OTHE STATIC METHODS
+  #region OTHER STATIC METHODS
 
   public static void SetControlsText(System.Windows.Forms.Control container)
   {

@@ -124,12 +124,12 @@ namespace TelleFen.Tests
                 var menu = new DocableAppLauncher().CreateDocableAplicationMenus(new UIApplication());
                 Assert.Equal(new[] { "Decompose Walls:4", "Wall Gaps:6", "Wall Splitting:2", "Gravity Points:2" }, menu.MenuGroups.Select(g => $"{g.Definition.Text}:{g.MenuItems.Count}"));
                 Assert.Equal("Sets up how split walls interlock", menu.MenuGroups[2].MenuItems[1].ToolTip);
-                CreateMenu._includeInsertGravityPointFunctionality = false;
+                CreateMenu.IncludeInsertGravityPointFunctionality = false;
                 Assert.Equal(3, new DocableAppLauncher().CreateDocableAplicationMenus(new UIApplication()).MenuGroups.Count);
             }
             finally
             {
-                CreateMenu._includeInsertGravityPointFunctionality = true;
+                CreateMenu.IncludeInsertGravityPointFunctionality = true;
             }
         }
 

@@ -50,9 +50,9 @@ public partial class ItemsSelectionWindow : Window
         }
     }
 
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
-        DialogResult = b;
+        DialogResult = dialogResult;
         ((ViewModelBase)DataContext).Close -= CloseView;
         Close();
     }

@@ -47,11 +47,11 @@ public partial class TreeOrganizerMainView : Window
         }
     }
 
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
         // DialogResult carries the choice back to ShowDialog and is only valid on a window shown
         // modally.
-        this.DialogResult = b;
+        this.DialogResult = dialogResult;
         ((ViewModelBase)this.DataContext).Close -= this.CloseView;
         // Close still passes through ViewClosing, so the view model can veto it.
         this.Close();

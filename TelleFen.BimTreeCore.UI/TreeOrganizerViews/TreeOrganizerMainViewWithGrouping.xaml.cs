@@ -50,9 +50,9 @@ public partial class TreeOrganizerMainViewWithGrouping : Window
         }
     }
 
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
-        this.DialogResult = b;
+        this.DialogResult = dialogResult;
         ((ViewModelBase)this.DataContext).Close -= CloseView;
         this.Close();
     }

@@ -22,7 +22,7 @@ public partial class TooltipModelessView : Window
     {
         InitializeComponent();
         DataContext = new TooltipModlessViewModel();
-        SourceInitialized += MainWindow_SourceInitialized;
+        SourceInitialized += View_SourceInitialized;
     } 
 
     #endregion Public Constructors
@@ -33,9 +33,9 @@ public partial class TooltipModelessView : Window
     /// The handle exists only once SourceInitialized fires, so the hook is added here, not in the
     /// constructor.
     /// </summary>
-    void MainWindow_SourceInitialized(object? sender, EventArgs e)
+    void View_SourceInitialized(object? sender, EventArgs e)
     {
-        System.Windows.Interop.WindowInteropHelper helper = new WindowInteropHelper(this);
+        WindowInteropHelper helper = new WindowInteropHelper(this);
         _source = HwndSource.FromHwnd(helper.Handle);
         _source.AddHook( WndProc );
     }
@@ -58,7 +58,7 @@ public partial class TooltipModelessView : Window
 
     protected override void OnClosed(EventArgs e)
     {
-        SourceInitialized -= MainWindow_SourceInitialized;
+        SourceInitialized -= View_SourceInitialized;
         if (_source != null)
         {
             _source.RemoveHook(WndProc);

@@ -9,14 +9,14 @@ namespace TelleFen.Revit.Extentions.Forms
             FailuresAccessor failuresAccessor)
         {
             //get all of the warnings in the list of messages
-            var FailureMessages = failuresAccessor.GetFailureMessages();
+            var failureMessages = failuresAccessor.GetFailureMessages();
 
             // The first message that meets either rule decides the result, and later messages are
             // not checked.
-            foreach (var f in FailureMessages)
+            foreach (var failureMessage in failureMessages)
             {
-                var ResolutionTypes = failuresAccessor.GetAttemptedResolutionTypes(f);
-                if (ResolutionTypes.Count >= 3)
+                var resolutionTypes = failuresAccessor.GetAttemptedResolutionTypes(failureMessage);
+                if (resolutionTypes.Count >= 3)
                 {
                     // If there is no way to resolve the error return a way to dismiss the popup        
                     TaskDialog.Show("Error", "Cannot resolve failures - transaction will be rolled back.");
@@ -26,7 +26,7 @@ namespace TelleFen.Revit.Extentions.Forms
                 {
                     // This is only checked below three attempts, so this failure rolls back
                     // without a dialog.
-                    if (f.GetFailureDefinitionId() == BuiltInFailures.FamilyFailures.CannotMakeTypeCB)
+                    if (failureMessage.GetFailureDefinitionId() == BuiltInFailures.FamilyFailures.CannotMakeTypeCB)
                     { return FailureProcessingResult.ProceedWithRollBack; }
                 }
 

@@ -6,7 +6,7 @@ using Ac.Mui.Utils;
 
 namespace TelleFen.Revit.SmartWalls.Applications
 {
-	[Transaction(Autodesk.Revit.Attributes.TransactionMode.Manual)]
+	[Transaction(TransactionMode.Manual)]
 	[Regeneration(RegenerationOption.Manual)]
     public class StartUp : IExternalApplication
 	{

@@ -32,7 +32,7 @@ namespace TelleFen.Revit.SmartWalls.Menu
 		/// Read by the ribbon builder and by DocableAppLauncher, so one flag controls the gravity
 		/// point entries in both menus.
 		/// </summary>
-		public static bool _includeInsertGravityPointFunctionality = true;
+		public static bool IncludeInsertGravityPointFunctionality = true;
 		/// <summary>
 		/// Kept so HideToolbar can reach the panel created by the last CreateRibbon call; it stays
 		/// null until then.
@@ -89,7 +89,7 @@ namespace TelleFen.Revit.SmartWalls.Menu
 					CurrentPackage.Package.VersionMinor,
 					CurrentPackage.Package.Definition.VersionMajor,
 					CurrentPackage.Package.VersionBuild);
-				Commands.commandUpdate.UpdateUrl = downloadUrl;
+				commandUpdate.UpdateUrl = downloadUrl;
 			}
 			
 			// The main button image depends on whether an update is pending, so it is set after
@@ -101,7 +101,7 @@ namespace TelleFen.Revit.SmartWalls.Menu
 
 			// Items are added to the drop-down before MenuCreator.Create, which is the call that
 			// produces CreatedButton and CreatedPanel for the code below.
-			dropDown.Items.AddRange(GetDropDownMenuItems(assemblyPath, _includeInsertGravityPointFunctionality, update));
+			dropDown.Items.AddRange(GetDropDownMenuItems(assemblyPath, IncludeInsertGravityPointFunctionality, update));
 
 			MenuCreator.Create(application, _panel, ribbonTabName);
 
@@ -137,9 +137,9 @@ namespace TelleFen.Revit.SmartWalls.Menu
 		{
 			List<Item> result = new List<Item>();
 
-			var cdecomposeWall = new Command(typeof(cModifyElements).FullName, Ac.Mui.Localization.GetString("commandModifyElements"), assemblyPath, typeof(cModifyElements).FullName);
-			cdecomposeWall.ToolTip = Ac.Mui.Localization.GetString("commandModifyElementsTooltip");
-			result.Add(cdecomposeWall);
+			var cModifyElements = new Command(typeof(cModifyElements).FullName, Ac.Mui.Localization.GetString("commandModifyElements"), assemblyPath, typeof(cModifyElements).FullName);
+			cModifyElements.ToolTip = Ac.Mui.Localization.GetString("commandModifyElementsTooltip");
+			result.Add(cModifyElements);
 
 			result.Add(new Separator());
 
@@ -181,9 +181,9 @@ namespace TelleFen.Revit.SmartWalls.Menu
 
 			result.Add(new Separator());
 
-			var cGOnClick = new Command(typeof(cOnClick).FullName, Ac.Mui.Localization.GetString("commandOnClickShorten"), assemblyPath, typeof(cOnClick).FullName);
-			cGOnClick.ToolTip = Ac.Mui.Localization.GetString("commandOnClickShortenTooltip");
-			result.Add(cGOnClick);
+			var cOnClick = new Command(typeof(cOnClick).FullName, Ac.Mui.Localization.GetString("commandOnClickShorten"), assemblyPath, typeof(cOnClick).FullName);
+			cOnClick.ToolTip = Ac.Mui.Localization.GetString("commandOnClickShortenTooltip");
+			result.Add(cOnClick);
 
 			result.Add(new Separator());
 
@@ -232,19 +232,19 @@ namespace TelleFen.Revit.SmartWalls.Menu
 		/// </summary>
 		public List<string> CreateToolbar(UIControlledApplication application)
 		{
-			List<string> cErrMsg = new List<string>();
+			List<string> identifiers = new List<string>();
 			try
 			{
 				Create(application);
 
-				cErrMsg.Add(CurrentComponent.Component.Definition.Id);
-				cErrMsg.Add(CurrentPackage.Package.Parameters.GetValue("RibbonTabName"));
-				cErrMsg.Add(CurrentComponent.Component.Parameters.GetValue("RibbonTabName"));
+				identifiers.Add(CurrentComponent.Component.Definition.Id);
+				identifiers.Add(CurrentPackage.Package.Parameters.GetValue("RibbonTabName"));
+				identifiers.Add(CurrentComponent.Component.Parameters.GetValue("RibbonTabName"));
 			}
 			catch
 			{
 			}
-			return cErrMsg;
+			return identifiers;
 		}
 
 		/// <summary>

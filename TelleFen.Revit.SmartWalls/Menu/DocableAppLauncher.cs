@@ -15,7 +15,7 @@ namespace TelleFen.Revit.SmartWalls.Menu
 	{
 
 
-        #region Public methodos
+        #region Public methods
 
 		/// <summary>
 		/// Builds the dockable menu with the same commands and localization keys as the ribbon, but
@@ -173,7 +173,7 @@ namespace TelleFen.Revit.SmartWalls.Menu
 
             // The same static flag the ribbon uses, so both menus show or hide gravity points
             // together.
-            if (Menu.CreateMenu._includeInsertGravityPointFunctionality)
+            if (CreateMenu.IncludeInsertGravityPointFunctionality)
 			{
 
 				DocableMenuGroup insertGPointGrp = new DocableMenuGroup();

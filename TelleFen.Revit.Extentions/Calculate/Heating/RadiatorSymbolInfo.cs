@@ -21,6 +21,6 @@ public class RadiatorSymbolInfo
     {
         // Numbers use the current culture's formatting, so the decimal separator in this text can
         // differ between machines.
-        return $"symbolId={symbol.Id.ToString()};Power={Power.ToString()};Length={Length.ToString()}";
+        return $"symbolId={symbol.Id};Power={Power};Length={Length}";
     }
 }

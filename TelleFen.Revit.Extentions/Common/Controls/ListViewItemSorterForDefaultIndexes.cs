@@ -8,8 +8,8 @@ public class ListViewItemSorterForDefaultIndexes : IComparer<ListViewFieldsOrder
     /// Orders by defaultIndex ascending; equal defaults compare equal, so an unstable sort may swap
     /// them.
     /// </summary>
-    public int Compare(ListViewFieldsOrderListClass index1, ListViewFieldsOrderListClass index2)
+    public int Compare(ListViewFieldsOrderListClass item1, ListViewFieldsOrderListClass item2)
     {
-        return index1.defaultIndex.CompareTo(index2.defaultIndex);
+        return item1.defaultIndex.CompareTo(item2.defaultIndex);
     }
 }

@@ -7,13 +7,13 @@ namespace TelleFen.Revit.FramingDimensioning.BusinessLogic.Measure
 {
     public class MeasurementBase
     {
-        public Autodesk.Revit.DB.XYZ RealMeasurementDirectionInSlopedStrFraming { get; set; }
-        public Autodesk.Revit.DB.XYZ PerpendicularToRealMeasurementDirectionInSlopedStrFraming { get; set; }
+        public XYZ RealMeasurementDirectionInSlopedStrFraming { get; set; }
+        public XYZ PerpendicularToRealMeasurementDirectionInSlopedStrFraming { get; set; }
         public bool FlipDimension { get; set; }
-        public virtual Autodesk.Revit.DB.Line MeasureLine { get; set; }
-        public virtual Autodesk.Revit.DB.ReferenceArray References { get; set; }
-        public virtual System.Collections.Generic.Dictionary<string, Autodesk.Revit.DB.Reference> DuplicateReferences { get; set; }
-        public virtual Autodesk.Revit.DB.XYZ Direction { get; set; }
+        public virtual Line MeasureLine { get; set; }
+        public virtual ReferenceArray References { get; set; }
+        public virtual Dictionary<string, Reference> DuplicateReferences { get; set; }
+        public virtual XYZ Direction { get; set; }
         public MeasurementCategory MeasurementCategoryType { get; set; }
         public string Tag { get; set; }
         public MeasurementBase()

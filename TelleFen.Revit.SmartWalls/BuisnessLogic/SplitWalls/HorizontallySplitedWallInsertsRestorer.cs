@@ -69,17 +69,17 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
               XYZ pMin = points[0];
               XYZ pMax = points[1];
 
-              WallSplitResult soS = splits.Find(x => x.IsInBaseTopBoundaries(pMin));
+              WallSplitResult splitAtMin = splits.Find(x => x.IsInBaseTopBoundaries(pMin));
 
-              WallSplitResult soE = splits.Find(x => x.IsInBaseTopBoundaries(pMax));
+              WallSplitResult splitAtMax = splits.Find(x => x.IsInBaseTopBoundaries(pMax));
 
               // If both corners fall in the same piece, a single opening is made there. Otherwise
               // the opening is divided across every piece it crosses.
-              if ((soS != null)
-                && (soE != null)
-                && (soS.W.UniqueId == soE.W.UniqueId))
+              if ((splitAtMin != null)
+                && (splitAtMax != null)
+                && (splitAtMin.W.UniqueId == splitAtMax.W.UniqueId))
               {
-                Opening opening = _docH.Doc.Create.NewOpening(soS.W, pMin, pMax);
+                Opening opening = _docH.Doc.Create.NewOpening(splitAtMin.W, pMin, pMax);
 
                 if (opening != null)
                 {
@@ -113,28 +113,28 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
                   {
                     try
                     {
-                      WallSplitResult splitt = intersectedSplits[i];
+                      WallSplitResult split = intersectedSplits[i];
 
                       // Middle pieces are cut from their base plane to their top plane. For
                       // example, an opening spanning three pieces gets pMin to top1, base2 to
                       // top2, and base3 to pMax.
-                      var p0B = pMin.GetOnPlane(splitt.BaseP);
+                      var p0B = pMin.GetOnPlane(split.BaseP);
                       if (i == 0)
                       {
                         p0B = pMin;
                       }
 
-                      var p1B = pMax.GetOnPlane(splitt.TopP);
+                      var p1B = pMax.GetOnPlane(split.TopP);
                       if (i == intersectedSplits.Count - 1)
                       {
                         p1B = pMax;
                       }
 
-                      Opening open = _docH.Doc.Create.NewOpening(splitt.W, p0B, p1B);
+                      Opening open = _docH.Doc.Create.NewOpening(split.W, p0B, p1B);
                       if (open != null)
                       {
                         so.WasRestored = true;
-                        rfi.Add(new Classes.SplitWalls.RestoredFamilyInstance(open, splitt.W, intersectedSplits, so));
+                        rfi.Add(new RestoredFamilyInstance(open, split.W, intersectedSplits, so));
                       }
                     }
                     catch (Exception ex)
@@ -181,16 +181,16 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
               // The translation is zero, so instances are reinserted at their recorded location.
               var trans = Transform.CreateTranslation(XYZ.Zero);
 
-              WallSplitResult rWall = splits.Find
+              WallSplitResult hostSplit = splits.Find
                 (
                   x => x.IsInBaseTopBoundaries(ins.LocationP)
                 );
 
-              if (rWall != null)
+              if (hostSplit != null)
               {
                 FamilyInstance fi = wallInfo.OriginalWallInfo.ReinsertFamilyInstance
                   (
-                    rWall.W,
+                    hostSplit.W,
                     ins,
                     trans,
                     true,
@@ -199,7 +199,7 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.SplitWalls
 
                 if (fi != null)
                 {
-                  rfi.Add(new Classes.SplitWalls.RestoredFamilyInstance(fi, rWall.W, new List<WallSplitResult>() { rWall }, ins));
+                  rfi.Add(new RestoredFamilyInstance(fi, hostSplit.W, new List<WallSplitResult>() { hostSplit }, ins));
 
                   //!!!В некоторых случаях (семейство справа, если стена идет справа по часовой) после вставки семейства
                   // расположение его location point смещается относительно location point инфо на 0,00000011

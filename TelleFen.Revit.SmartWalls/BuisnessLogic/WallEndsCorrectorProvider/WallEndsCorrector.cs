@@ -51,11 +51,9 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider
         if (minWallGap.IsDoublesEqual(0))
           minWallGap = wall.WallType.Width;
 
-        Curve curv = wall.GetLocationCurveCurveAsCopy();
-
         // Only ends where joining is disallowed are checked. Ends that allow joining are left to
         // the host's normal auto-join.
-        if (!Autodesk.Revit.DB.WallUtils.IsWallJoinAllowedAtEnd(wall, 0))
+        if (!Autodesk.Revit.DB.WallUtils.IsWallJoinAllowedAtEnd(wall, (int)WallEndType.Bottom))
         {
           // Search for nearby walls at the wall endpoint
           var wallsAtEnd = _nearByWallsByPointProvider.Provide(new SearchData()
@@ -76,7 +74,7 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider
           }
         }
 
-        if (!Autodesk.Revit.DB.WallUtils.IsWallJoinAllowedAtEnd(wall, 1))
+        if (!Autodesk.Revit.DB.WallUtils.IsWallJoinAllowedAtEnd(wall, (int)WallEndType.Top))
         {
           var wallsAtEnd = _nearByWallsByPointProvider.Provide(new SearchData()
           {
@@ -124,10 +122,10 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider
       // along the curve and a straight chord length would be wrong.
       if (wallCurve is Arc)
       {
-        Curve cCurve = wallCurve.Clone();
-        cCurve.MakeUnbound();
+        Curve unboundCurve = wallCurve.Clone();
+        unboundCurve.MakeUnbound();
 
-        distance = TelleFen.Geometry.CurveUtils.GetDistanceOnArc(cCurve as Arc, lp, wallsAtEnd.EndPoint);
+        distance = TelleFen.Geometry.CurveUtils.GetDistanceOnArc(unboundCurve as Arc, lp, wallsAtEnd.EndPoint);
       }
 
       wall.MakeWallLonger((int)end, distance);

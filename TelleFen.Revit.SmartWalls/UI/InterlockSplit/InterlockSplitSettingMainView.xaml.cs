@@ -16,11 +16,11 @@ public partial class InterlockSplitSettingMainView
         Preloader.Load();
         _setlocationByMouse = setlocationByMouse;
         InitializeComponent();
-        Loaded += OptionsMainView_Loaded;
-        Closed += OptionsMainView_Closed;
+        Loaded += MainView_Loaded;
+        Closed += MainView_Closed;
     }
 
-    private void OptionsMainView_Loaded(object sender, System.Windows.RoutedEventArgs e)
+    private void MainView_Loaded(object sender, System.Windows.RoutedEventArgs e)
     {
         if (_setlocationByMouse) WindowStateSettingsHelper.SetFormLocationByMouse(this);
         if (DataContext is ViewModelBase viewModel) viewModel.ViewLoaded();
@@ -30,16 +30,16 @@ public partial class InterlockSplitSettingMainView
     /// Only valid for a window opened with ShowDialog, because WPF throws when DialogResult is set
     /// otherwise.
     /// </summary>
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
-        DialogResult = b;
+        DialogResult = dialogResult;
         if (DataContext is ViewModelBase viewModel) viewModel.Close -= CloseView;
         // The Close handler is already detached above, so Closed has nothing left to do.
-        Closed -= OptionsMainView_Closed;
+        Closed -= MainView_Closed;
         Close();
     }
 
-    private void OptionsMainView_Closed(object sender, EventArgs e)
+    private void MainView_Closed(object sender, EventArgs e)
     {
         if (DataContext is ViewModelBase viewModel) viewModel.Close -= CloseView;
     }

@@ -16,11 +16,11 @@ public partial class ModifyInterlockSplitSettingMainView
         Preloader.Load();
         _setlocationByMouse = setlocationByMouse;
         InitializeComponent();
-        Loaded += OptionsMainView_Loaded;
-        Closed += OptionsMainView_Closed;
+        Loaded += MainView_Loaded;
+        Closed += MainView_Closed;
     }
 
-    private void OptionsMainView_Loaded(object sender, System.Windows.RoutedEventArgs e)
+    private void MainView_Loaded(object sender, System.Windows.RoutedEventArgs e)
     {
         if (_setlocationByMouse) WindowStateSettingsHelper.SetFormLocationByMouse(this);
         // Skipped when DataContext is null or not a ViewModelBase. The mouse positioning still
@@ -28,11 +28,11 @@ public partial class ModifyInterlockSplitSettingMainView
         if (DataContext is ViewModelBase viewModel) viewModel.ViewLoaded();
     }
 
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
-        DialogResult = b;
+        DialogResult = dialogResult;
         if (DataContext is ViewModelBase viewModel) viewModel.Close -= CloseView;
-        Closed -= OptionsMainView_Closed;
+        Closed -= MainView_Closed;
         Close();
     }
 
@@ -40,7 +40,7 @@ public partial class ModifyInterlockSplitSettingMainView
     /// Reached when the window closes without CloseView, so the view model's Close event stops
     /// pointing at this window.
     /// </summary>
-    private void OptionsMainView_Closed(object sender, EventArgs e)
+    private void MainView_Closed(object sender, EventArgs e)
     {
         if (DataContext is ViewModelBase viewModel) viewModel.Close -= CloseView;
     }

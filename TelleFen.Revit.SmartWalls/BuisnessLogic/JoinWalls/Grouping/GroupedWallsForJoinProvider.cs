@@ -77,13 +77,13 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Grouping
                     var unboundCurCurve = curWallCurve.Clone();
                     unboundCurCurve.MakeUnbound();
 
-                    foreach (var wall1 in sameLocationCurveTypeWalls)
+                    foreach (var testWall in sameLocationCurveTypeWalls)
                     {
-                        if (curResultWallGr.All(x => x.UniqueId != wall1.UniqueId))
+                        if (curResultWallGr.All(x => x.UniqueId != testWall.UniqueId))
                         {
-                            if (!resultingGroupedWalls.Any(x => x.Any(w => w.UniqueId == wall1.UniqueId)))
+                            if (!resultingGroupedWalls.Any(x => x.Any(w => w.UniqueId == testWall.UniqueId)))
                             {
-                                var testWallCurve = wall1.GetLocationCurveCurve().Clone();
+                                var testWallCurve = testWall.GetLocationCurveCurve().Clone();
                                 var projectedTestWallCurve = plane.Project(testWallCurve);
                                 var testUnboundCurve = testWallCurve.Clone();
                                 testUnboundCurve.MakeUnbound();
@@ -92,12 +92,12 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Grouping
                                 if (IntersectionUtils.GetIntersections(unboundCurCurve, testUnboundCurve, out _) ==
                                     SetComparisonResult.Overlap)
                                 {
-                                    curResultWallGr.Add(wall1);
+                                    curResultWallGr.Add(testWall);
                                 }
                                 else if (projectedCurWallCurve.AreEqualInAnyDirection(projectedTestWallCurve,
                                     _docH.ShortCurveTolerance))
                                 {
-                                    curResultWallGr.Add(wall1);
+                                    curResultWallGr.Add(testWall);
                                 }
                             }
                         }

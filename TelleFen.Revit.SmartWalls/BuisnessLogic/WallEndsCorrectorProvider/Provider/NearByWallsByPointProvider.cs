@@ -26,13 +26,13 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider.Prov
         // The box is enlarged so walls just past the end are collected as candidates.
         bb.Expand3(2);
 
-        FilteredElementCollector fitter =
+        FilteredElementCollector collector =
           new FilteredElementCollector(searchData.W.Document);
 
         var filter = new BoundingBoxIntersectsFilter(bb.GetOutline());
 
         List<Element> elements =
-          fitter.OfCategory(BuiltInCategory.OST_Walls)
+          collector.OfCategory(BuiltInCategory.OST_Walls)
             .Excluding(new List<ElementId>() { searchData.W.Id })
             .WherePasses(filter)
             .ToList();
@@ -41,10 +41,10 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider.Prov
         {
           XYZ pointToCompare = searchData.W.GetWallEndPoint((int)searchData.End);
 
-          Curve wCurve = searchData.W.GetLocationCurveCurveAsCopy();
+          Curve wallCurve = searchData.W.GetLocationCurveCurveAsCopy();
           // Making both curves unbound lets the Equal comparison detect collinear or
           // concentric-coincident walls even when their segments don't overlap.
-          wCurve.MakeUnbound();
+          wallCurve.MakeUnbound();
 
           double shortDistance = double.MaxValue;
 
@@ -55,9 +55,9 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallEndsCorrectorProvider.Prov
             XYZ end = TelleFen.Geometry.CurveUtils.GetEndPoint(curve, 1);
 
             curve.MakeUnbound();
-            List<XYZ> l = default;
+            List<XYZ> intersections = default;
 
-            if (wCurve.GetIntersections(curve, ref l) == SetComparisonResult.Equal)
+            if (wallCurve.GetIntersections(curve, ref intersections) == SetComparisonResult.Equal)
             {
               var distSt = start.DistanceTo(pointToCompare);
               var distEnd = end.DistanceTo(pointToCompare);

@@ -85,17 +85,17 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.Interlocking
         /// Visits the start, end and every middle config, since each one may point at a different
         /// connected wall.
         /// </summary>
-        private void GoByConnectedElementsAndFixIds(DocumentContainer docH, WallAppliedInterlockSetting previuosAppliedSettings, ElementUtils.StorageClasses.ElementDto previuos, ElementUtils.StorageClasses.ElementDto current)
+        private void GoByConnectedElementsAndFixIds(DocumentContainer docH, WallAppliedInterlockSetting previousAppliedSettings, ElementUtils.StorageClasses.ElementDto previous, ElementUtils.StorageClasses.ElementDto current)
         {
             try
             {
-                if (previuosAppliedSettings != null)
+                if (previousAppliedSettings != null)
                 {
-                    GoByConnectedElementsAndFixIds(docH, previuosAppliedSettings.StartAppliedConfig, previuos, current);
-                    GoByConnectedElementsAndFixIds(docH, previuosAppliedSettings.EndAppliedConfig, previuos, current);
+                    GoByConnectedElementsAndFixIds(docH, previousAppliedSettings.StartAppliedConfig, previous, current);
+                    GoByConnectedElementsAndFixIds(docH, previousAppliedSettings.EndAppliedConfig, previous, current);
 
                     // A null middle list is skipped rather than treated as an error.
-                    previuosAppliedSettings.MiddleAppliedConfigs?.ForEach(x => GoByConnectedElementsAndFixIds(docH, x, previuos, current));
+                    previousAppliedSettings.MiddleAppliedConfigs?.ForEach(x => GoByConnectedElementsAndFixIds(docH, x, previous, current));
                 }
             }
             catch (Exception)
@@ -106,23 +106,23 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.Interlocking
         /// Rewrites ids stored on the wall this config is connected to. It saves only when FixIds
         /// reports a change, which avoids needless writes to the element.
         /// </summary>
-        private void GoByConnectedElementsAndFixIds(DocumentContainer docH, AppliedInterlockSetting previuosAppliedSettings, ElementUtils.StorageClasses.ElementDto previuos, ElementUtils.StorageClasses.ElementDto current)
+        private void GoByConnectedElementsAndFixIds(DocumentContainer docH, AppliedInterlockSetting previousAppliedSettings, ElementUtils.StorageClasses.ElementDto previous, ElementUtils.StorageClasses.ElementDto current)
         {
             try
             {
-                if (previuosAppliedSettings != null)
+                if (previousAppliedSettings != null)
                 {
-                    Element el = _docH.GetElement(previuosAppliedSettings.ConnectedTo.UniqueId);
+                    Element el = _docH.GetElement(previousAppliedSettings.ConnectedTo.UniqueId);
                     // Connected elements that are not walls, or that no longer resolve, are
                     // ignored.
                     if (el is Wall w)
                     {
-                        var wappl = Provide().GetInfo(w);
-                        if (wappl != null)
+                        var appliedSettings = Provide().GetInfo(w);
+                        if (appliedSettings != null)
                         {
-                            if (wappl.FixIds(previuos, current))
+                            if (appliedSettings.FixIds(previous, current))
                             {
-                                Provide().SaveInfo(w, wappl);
+                                Provide().SaveInfo(w, appliedSettings);
                             }
                         }
                     }

@@ -176,17 +176,17 @@ namespace TelleFen.Revit.SmartWalls.BuisnessLogic.JoinWalls.Joining.Providers.Po
             {
                 var contourDirection = wallInfo1.WallProfile.ProfileByVectors.PV.N.Negate();
                 var raise = 0.3;
-                var soidl1 = wallInfo1.WallProfile.ProfileByVectors.GetSolidForContour(contourDirection,raise,true);
+                var solid1 = wallInfo1.WallProfile.ProfileByVectors.GetSolidForContour(contourDirection,raise,true);
 
-                if (soidl1 == null)
+                if (solid1 == null)
                     return null;
                 
-                var soidl2 = wallInfo2.WallProfile.ProfileByVectors.GetSolidForContour(contourDirection,raise,true);
+                var solid2 = wallInfo2.WallProfile.ProfileByVectors.GetSolidForContour(contourDirection,raise,true);
 
-                if (soidl2 == null)
+                if (solid2 == null)
                     return null;
 
-                var newSolid = BooleanOperationsUtils.ExecuteBooleanOperation(soidl1,soidl2,BooleanOperationsType.Union);
+                var newSolid = BooleanOperationsUtils.ExecuteBooleanOperation(solid1,solid2,BooleanOperationsType.Union);
 
                 var newProfiles = ProfileByVectorsAnalyzer.GetPosibleProfilesFromSolid(newSolid,
                     wallInfo1.WallProfile.ProfileByVectors.P, wallInfo1.WallProfile.ProfileByVectors.PV,
